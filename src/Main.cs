@@ -1,0 +1,537 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Media;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace MusicPlay
+{
+	public partial class Main : Form
+	{
+		public delegate void UpdateLink(bool status);
+
+		public delegate void UpdateListDown(ListViewItem item);
+
+		private Thread thread;
+
+		private Thread threadPlay;
+
+		private List<string> musicList = new List<string>();
+
+		private int playIndex;
+
+		private string playName = "";
+
+		private IContainer components;
+
+		private ColumnHeader columnHeader1;
+
+		private ColumnHeader columnHeader2;
+
+		private ImageList imageList1;
+
+		private ColumnHeader columnHeader3;
+
+		private ContextMenuStrip Menu_List;
+
+		private ToolStripMenuItem tsm_musicListAdd;
+
+		private ToolStripMenuItem tsm_musicListDel;
+
+		private ToolStripMenuItem tsm_musicListUp;
+
+		private ToolStripMenuItem tsm_musicListDown;
+
+		private ToolStripMenuItem tsm_musicListInput;
+
+		private ToolStripMenuItem tsm_musicListClear;
+
+		private GroupBox groupBox2;
+
+		private TextBox text_search;
+
+		private Label label1;
+
+		private ColumnHeader columnHeader4;
+
+		private ColumnHeader columnHeader5;
+
+		private ColumnHeader columnHeader6;
+
+		private ColumnHeader columnHeader7;
+
+		private ContextMenuStrip Menu_DownList;
+
+		private ToolStripMenuItem tsl_downLoad;
+
+		private ToolStripMenuItem tsl_addmusic;
+
+		private ToolStripMenuItem tsl_clearDownList;
+
+		private ToolStripMenuItem tsl_testMusic;
+
+		private ToolStripMenuItem tsl_copyMusicUrl;
+
+		private NotifyIcon notifyIcon_msg;
+
+		private ToolStripMenuItem tsm_musicListImport;
+
+		public GroupBox groupBox1;
+		public ListView lv_MusicDown;
+		public ListView lv_MusicList;
+		public LinkLabel link_search;
+        private AxWMPLib.AxWindowsMediaPlayer axPlayMp3;
+        private ToolStripMenuItem tsm_musicListPlay;
+        private System.Windows.Forms.Timer timer_scroll;
+
+		public Main()
+		{
+			InitializeComponent();
+		}
+
+		public void UpdateSearch(bool status)
+		{
+			if (status)
+			{
+				// The search link is re-enabled only when the worker reports true; with false it
+				// stays disabled.
+				Invoke(new ThreadStart(delegate
+				{
+					link_search.Text = "搜索(默认搜索酷狗无损音质)";
+					link_search.Enabled = true;
+				}));
+			}
+		}
+
+		public void UpdateDown(ListViewItem item)
+		{
+			Invoke(new ThreadStart(delegate
+			{
+				lv_MusicDown.Items.Add(item);
+			}));
+		}
+
+		private void Main_Load(object sender, EventArgs e)
+		{
+			string text = "";
+			if (System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "List.music"))
+			{
+				text = AppDomain.CurrentDomain.BaseDirectory + "List.music";
+			}
+			if (text != null && text != "")
+			{
+                // Encoding.Default is the system ANSI code page, matching how the list is written
+                // on save, so a file moved to a machine with another code page may misread names.
+                string[] items = System.IO.File.ReadAllLines(text, Encoding.Default);
+				string[] array = items;
+				if (array.Length > 0)
+				{
+					for (int i = 0; i < array.Length; i++)
+					{
+						string text2 = array[i];
+						// Each line must be "name◆link"; a line without '◆' makes array2[1] throw
+						// and stops the load.
+						string[] array2 = text2.Split('◆');
+						ListViewItem listViewItem = new ListViewItem((i + 1).ToString());
+						listViewItem.SubItems.Add(array2[0]);
+						listViewItem.SubItems.Add(array2[1]);
+						// On load the duplicate key is the whole link, while add and import use
+						// only the file-name tail, so the same track can end up keyed two ways in
+						// musicList.
+						if (!musicList.Contains(array2[1]))
+						{
+							musicList.Add(array2[1]);
+							// Each accepted line replaces the player's playlist with a new one
+							// holding just that track and starts it, so after loading only the
+							// last unique line is queued and playName names it.
+							axPlayMp3.currentPlaylist = axPlayMp3.newPlaylist("酷狗列表", "");
+							axPlayMp3.currentPlaylist.appendItem(axPlayMp3.newMedia(array2[1]));
+							axPlayMp3.Ctlcontrols.play();
+							playName = array2[0];
+							lv_MusicList.Items.Add(listViewItem);
+						}
+					}
+					groupBox1.Text = "播放列表(" + lv_MusicList.Items.Count + ")";
+				}
+			}
+		}
+
+		private void link_search_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		{
+			lv_MusicDown.Items.Clear();
+			link_search.Enabled = false;
+			link_search.Text = "正在搜索中...";
+			// Handlers are set before starting the worker so its callbacks reach this form; they
+			// marshal back through Invoke.
+			if (text_search.Text != "" && text_search.Text != null)
+			{
+				TaskDown.update = UpdateDown;
+				TaskDown.upLink = UpdateSearch;
+				thread = new Thread(delegate
+				{
+					new TaskDown(text_search.Text, 1);
+				});
+				thread.IsBackground = true;
+				thread.Start();
+			}
+			else
+			{
+				MessageBox.Show("错误,请先输入曲名!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+		}
+
+		private void tsl_clearDownList_Click(object sender, EventArgs e)
+		{
+			lv_MusicDown.Items.Clear();
+		}
+
+		private void tsl_copyMusicUrl_Click(object sender, EventArgs e)
+		{
+			if (lv_MusicDown.Items.Count > 0 && lv_MusicDown.SelectedIndices != null && lv_MusicDown.SelectedIndices.Count > 0)
+			{
+				// Column 3 of the search results holds the download link.
+				string text = lv_MusicDown.Items[lv_MusicDown.SelectedIndices[0]].SubItems[3].Text;
+				Clipboard.SetDataObject(text);
+				notifyIcon_msg.Visible = true;
+				string text2 = string.Format("地址已复制【{0}】", text);
+				notifyIcon_msg.ShowBalloonTip(1500, "提示", text2, ToolTipIcon.Info);
+			}
+		}
+
+		private void notifyIcon_msg_BalloonTipShown(object sender, EventArgs e)
+		{
+			// The sound plays only if the wav file sits beside the executable.
+			string text = AppDomain.CurrentDomain.BaseDirectory + "\\TipShownMsg.wav";
+			if (System.IO.File.Exists(text))
+			{
+				SoundPlayer soundPlayer = new SoundPlayer(text);
+				soundPlayer.Play();
+			}
+		}
+
+		private void tsl_downLoad_Click(object sender, EventArgs e)
+		{
+			if (lv_MusicDown.SelectedItems.Count > 0)
+			{
+				new MusicDown
+				{
+					Owner = this
+				}.ShowDialog();
+			}
+			else
+			{
+				MessageBox.Show("请先选中一行歌曲!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+		}
+
+		private void tsl_addmusic_Click(object sender, EventArgs e)
+		{
+			if (lv_MusicDown.Items.Count > 0)
+			{
+				if (lv_MusicDown.SelectedIndices != null && lv_MusicDown.SelectedIndices.Count > 0)
+				{
+					string text = (lv_MusicList.Items.Count + 1).ToString();
+					string text2 = lv_MusicDown.Items[lv_MusicDown.SelectedIndices[0]].SubItems[1].Text;
+					string text3 = lv_MusicDown.Items[lv_MusicDown.SelectedIndices[0]].SubItems[3].Text;
+					string text4 = text3;
+					if (text4.Contains("http"))
+					{
+						// The duplicate key is the text after the last '/', so two links ending in
+						// the same file name count as the same track even on different hosts.
+						text4 = text4.Substring(text4.LastIndexOf("/")).Replace("/", string.Empty);
+					}
+					if (!musicList.Contains(text4))
+					{
+						musicList.Add(text4);
+						lv_MusicList.Items.Add(new ListViewItem(new string[3]
+						{
+							text,
+							text2,
+							text3
+						}));
+					}
+					else
+					{
+						MessageBox.Show("添加的歌曲已经存在，无需重复添加！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Question);
+					}
+				}
+				groupBox1.Text = "播放列表(" + lv_MusicList.Items.Count + ")";
+			}
+		}
+
+		private void tsm_musicListDel_Click(object sender, EventArgs e)
+		{
+			ListView.ListViewItemCollection items = lv_MusicList.Items;
+			ListView.SelectedListViewItemCollection selectedItems = lv_MusicList.SelectedItems;
+			int index;
+			foreach (ListViewItem item in items)
+			{
+				if (selectedItems.Contains(item))
+				{
+					// The row removed is the focused one, not the looped item, and removing while
+					// enumerating the collection can throw; musicList is not updated, so a deleted
+					// track still counts as a duplicate.
+					index = items.IndexOf(lv_MusicList.FocusedItem);
+					if (selectedItems.Count != 0)
+					{
+						items.RemoveAt(index);
+						groupBox1.Text = "播放列表(" + lv_MusicList.Items.Count + ")";
+					}
+				}
+			}
+		}
+
+		private void tsm_musicListUp_Click(object sender, EventArgs e)
+		{
+			// Nothing moves when the first selected row is already at the top, which keeps index -
+			// 1 at zero or above.
+			if (lv_MusicList.SelectedItems.Count > 0 && lv_MusicList.SelectedItems[0].Index != 0)
+			{
+				lv_MusicList.BeginUpdate();
+				foreach (ListViewItem selectedItem in lv_MusicList.SelectedItems)
+				{
+					ListViewItem listViewItem = selectedItem;
+					int index = selectedItem.Index;
+					lv_MusicList.Items.RemoveAt(index);
+					lv_MusicList.Items.Insert(index - 1, listViewItem);
+				}
+				lv_MusicList.EndUpdate();
+			}
+			lv_MusicList.Focus();
+		}
+
+		private void tsm_musicListDown_Click(object sender, EventArgs e)
+		{
+			// The block moves down only when the last selected row is not already at the bottom.
+			if (lv_MusicList.SelectedItems.Count > 0 && lv_MusicList.SelectedItems[lv_MusicList.SelectedItems.Count - 1].Index < lv_MusicList.Items.Count - 1)
+			{
+				lv_MusicList.BeginUpdate();
+				int count = lv_MusicList.SelectedItems.Count;
+				foreach (ListViewItem selectedItem in lv_MusicList.SelectedItems)
+				{
+					ListViewItem listViewItem = selectedItem;
+					int index = selectedItem.Index;
+					lv_MusicList.Items.RemoveAt(index);
+					// Each selected row is reinserted count places lower, so moving one row goes
+					// down by one; with several rows they jump by the selection size.
+					lv_MusicList.Items.Insert(index + count, listViewItem);
+				}
+				lv_MusicList.EndUpdate();
+			}
+			lv_MusicList.Focus();
+		}
+
+		private void tsm_musicListClear_Click(object sender, EventArgs e)
+		{
+			lv_MusicList.Items.Clear();
+			musicList.Clear();
+			groupBox1.Text = "播放列表(0)";
+		}
+
+		private void tsm_musicListImport_Click(object sender, EventArgs e)
+		{
+			if (lv_MusicList.Items.Count > 0)
+			{
+				if (System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "\\List.music"))
+				{
+					// Export rewrites the file from scratch, appending one "name◆link" line per
+					// row in display order, the same format the load and import read.
+					System.IO.File.Delete(AppDomain.CurrentDomain.BaseDirectory + "\\List.music");
+				}
+				for (int i = 0; i < lv_MusicList.Items.Count; i++)
+				{
+					string text = lv_MusicList.Items[i].SubItems[1].Text;
+					string text2 = lv_MusicList.Items[i].SubItems[2].Text;
+                    System.IO.File.AppendAllText(AppDomain.CurrentDomain.BaseDirectory + "\\List.music", text + "◆" + text2 + "\r\n", Encoding.Default);
+				}
+				MessageBox.Show("导出歌曲列表完毕!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			}
+		}
+
+		private void tsm_musicListInput_Click(object sender, EventArgs e)
+		{
+			OpenFileDialog openFileDialog = new OpenFileDialog();
+			openFileDialog.Filter = "文本文档|*.music";
+			openFileDialog.ShowDialog();
+			string fileName = openFileDialog.FileName;
+			// FileName is empty when the dialog is cancelled, so nothing is imported.
+			if (fileName != null && fileName != "")
+			{
+                string[] items = System.IO.File.ReadAllLines(fileName, Encoding.Default);
+				string[] array = items;
+				if (array.Length > 0)
+				{
+					for (int i = 0; i < array.Length; i++)
+					{
+						string text = array[i];
+						string[] array2 = text.Split('◆');
+						// Numbers restart at 1 for each imported file, so they can clash with rows
+						// already in the list.
+						ListViewItem listViewItem = new ListViewItem((i + 1).ToString());
+						listViewItem.SubItems.Add(array2[0]);
+						listViewItem.SubItems.Add(array2[1]);
+						string text2 = array2[1];
+						if (text2.Contains("http"))
+						{
+							text2 = text2.Substring(text2.LastIndexOf("/")).Replace("/", string.Empty);
+						}
+						if (!musicList.Contains(text2))
+						{
+							musicList.Add(text2);
+							// Import queues each new track on a fresh player playlist but does not
+							// start playback.
+							axPlayMp3.currentPlaylist = axPlayMp3.newPlaylist("酷狗列表", "");
+							axPlayMp3.currentPlaylist.appendItem(axPlayMp3.newMedia(array2[1]));
+							playName = array2[0];
+							lv_MusicList.Items.Add(listViewItem);
+						}
+					}
+					groupBox1.Text = "播放列表(" + lv_MusicList.Items.Count + ")";
+				}
+			}
+		}
+
+		private void tsm_musicListAdd_Click(object sender, EventArgs e)
+		{
+			new MusicAdd
+			{
+				Owner = this
+			}.ShowDialog();
+		}
+
+		private void tsl_testMusic_Click(object sender, EventArgs e)
+		{
+			if (lv_MusicDown.SelectedIndices != null && lv_MusicDown.SelectedIndices.Count > 0)
+			{
+				(lv_MusicList.Items.Count + 1).ToString();
+				playName = lv_MusicDown.Items[lv_MusicDown.SelectedIndices[0]].SubItems[1].Text;
+				string text = lv_MusicDown.Items[lv_MusicDown.SelectedIndices[0]].SubItems[3].Text;
+				axPlayMp3.URL = text;
+				axPlayMp3.Ctlcontrols.play();
+			}
+		}
+
+        private void axPlayMp3_MouseDownEvent(object sender, AxWMPLib._WMPOCXEvents_MouseDownEvent e)
+        {
+            if (axPlayMp3.fullScreen)
+            {
+                axPlayMp3.fullScreen = false;
+            }
+        }
+
+		private void lv_MusicDown_MouseDoubleClick(object sender, MouseEventArgs e)
+		{
+			if (lv_MusicDown.SelectedIndices != null && lv_MusicDown.SelectedIndices.Count > 0)
+			{
+				// Sets playIndex from the search results list, but auto-advance uses that index
+				// into the playlist instead.
+				playIndex = lv_MusicDown.SelectedItems[0].Index;
+				playName = lv_MusicDown.Items[lv_MusicDown.SelectedIndices[0]].SubItems[1].Text;
+				string text = lv_MusicDown.Items[lv_MusicDown.SelectedIndices[0]].SubItems[3].Text;
+                axPlayMp3.URL = text;
+                axPlayMp3.Ctlcontrols.play();
+			}
+		}
+
+		private void tsm_musicListPlay_Click(object sender, EventArgs e)
+		{
+			if (lv_MusicList.SelectedIndices != null && lv_MusicList.SelectedIndices.Count > 0)
+			{
+				playIndex = lv_MusicList.SelectedItems[0].Index;
+				playName = lv_MusicList.Items[lv_MusicList.SelectedIndices[0]].SubItems[1].Text;
+				string text = lv_MusicList.Items[lv_MusicList.SelectedIndices[0]].SubItems[2].Text;
+                axPlayMp3.URL = text;
+                axPlayMp3.Ctlcontrols.play();
+			}
+		}
+
+        private void axPlayMp3_PlayStateChange(object sender, AxWMPLib._WMPOCXEvents_PlayStateChangeEvent e)
+        {
+            // Runs on every state change, including the one raised by setting URL below, so the
+            // caption shows whichever playName is current at that moment.
+            Invoke(new ThreadStart(delegate
+			{
+				// Form.ActiveForm is null when another application has focus, which would make
+				// this line throw.
+				Form.ActiveForm.Text = "音乐播放器 V01 【 " + playName + " 】";
+			}));
+			// Auto-advance: playIndex points at the next row to play, so after a row at index k
+			// ends, row k+1 starts; past the last row it wraps to 0. Reordering or deleting rows
+			// does not adjust playIndex, so it follows positions, not tracks.
+			if (axPlayMp3.playState == WMPLib.WMPPlayState.wmppsMediaEnded)
+			{
+				if (playIndex >= lv_MusicList.Items.Count)
+				{
+					playIndex = 0;
+				}
+				if (lv_MusicList.Items.Count > 0)
+				{
+					axPlayMp3.URL = lv_MusicList.Items[playIndex].SubItems[2].Text;
+					playName = lv_MusicList.Items[playIndex].SubItems[1].Text;
+					axPlayMp3.Ctlcontrols.play();
+					// Incremented after starting the row, so a list of 3 plays rows 0, 1, 2 and
+					// then wraps to 0 once playIndex reaches 3.
+					playIndex++;
+				}
+			}
+            else if (axPlayMp3.playState == WMPLib.WMPPlayState.wmppsReady)
+			{
+				try
+				{
+                    axPlayMp3.Ctlcontrols.play();
+				}
+				catch (Exception)
+				{
+				}
+			}
+        }
+
+		private void lv_MusicList_MouseDoubleClick(object sender, MouseEventArgs e)
+		{
+			if (lv_MusicList.SelectedIndices != null && lv_MusicList.SelectedIndices.Count > 0)
+			{
+				playIndex = lv_MusicList.SelectedItems[0].Index;
+				playName = lv_MusicList.Items[lv_MusicList.SelectedIndices[0]].SubItems[1].Text;
+				string text = lv_MusicList.Items[lv_MusicList.SelectedIndices[0]].SubItems[2].Text;
+                axPlayMp3.URL = text;
+                axPlayMp3.Ctlcontrols.play();
+			}
+		}
+
+		private void timer_scroll_Tick(object sender, EventArgs e)
+		{
+		}
+
+		private void Main_FormClosed(object sender, FormClosedEventArgs e)
+		{
+			MessageBoxButtons buttons = MessageBoxButtons.OKCancel;
+			// This runs after the form has closed, so Cancel cannot keep the window open; it only
+			// skips saving.
+			DialogResult dialogResult = MessageBox.Show("窗口关闭后，播放列表将会消失！是否现在保存", "退出提醒", buttons);
+			if (dialogResult == DialogResult.OK)
+			{
+				if (lv_MusicList.Items.Count > 0)
+				{
+					if (System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "\\List.music"))
+					{
+						System.IO.File.Delete(AppDomain.CurrentDomain.BaseDirectory + "\\List.music");
+					}
+					for (int i = 0; i < lv_MusicList.Items.Count; i++)
+					{
+						string text = lv_MusicList.Items[i].SubItems[1].Text;
+						string text2 = lv_MusicList.Items[i].SubItems[2].Text;
+                        System.IO.File.AppendAllText(AppDomain.CurrentDomain.BaseDirectory + "\\List.music", text + "◆" + text2 + "\r\n", Encoding.Default);
+					}
+					MessageBox.Show("歌曲列表保存完毕!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				}
+			}
+			else
+			{
+				Application.Exit();
+			}
+		}
+	}
+}
