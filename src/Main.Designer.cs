@@ -43,7 +43,7 @@ namespace MusicPlay {
 			this.tsl_clearDownList = new System.Windows.Forms.ToolStripMenuItem();
 			this.tsl_testMusic = new System.Windows.Forms.ToolStripMenuItem();
 			this.tsl_copyMusicUrl = new System.Windows.Forms.ToolStripMenuItem();
-			this.link_search = new System.Windows.Forms.LinkLabel();
+			this.link_search = new MusicPlay.LinkButton();
 			this.text_search = new System.Windows.Forms.TextBox();
 			this.label1 = new System.Windows.Forms.Label();
 			this.notifyIcon_msg = new System.Windows.Forms.NotifyIcon(this.components);

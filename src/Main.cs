@@ -117,9 +117,9 @@ namespace MusicPlay
 		private void Main_Load(object sender, EventArgs e)
 		{
 			string text = "";
-			if (System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "List.music"))
+			if (System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "\\List.music"))
 			{
-				text = AppDomain.CurrentDomain.BaseDirectory + "List.music";
+				text = AppDomain.CurrentDomain.BaseDirectory + "\\List.music";
 			}
 			if (text != null && text != "")
 			{
@@ -162,15 +162,15 @@ namespace MusicPlay
 		private void link_search_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			lv_MusicDown.Items.Clear();
-			link_search.Enabled = false;
-			link_search.Text = "正在搜索中...";
 			// Handlers are set before starting the worker so its callbacks reach this form; they
 			// marshal back through Invoke.
 			if (text_search.Text != "" && text_search.Text != null)
 			{
+				link_search.Enabled = false;
+				link_search.Text = "正在搜索中...";
 				TaskDown.update = UpdateDown;
 				TaskDown.upLink = UpdateSearch;
-				thread = new Thread(delegate
+				thread = new Thread(delegate ()
 				{
 					new TaskDown(text_search.Text, 1);
 				});
@@ -440,7 +440,7 @@ namespace MusicPlay
 		{
 			if (lv_MusicList.SelectedIndices != null && lv_MusicList.SelectedIndices.Count > 0)
 			{
-				playIndex = lv_MusicList.SelectedItems[0].Index;
+				playIndex = lv_MusicList.SelectedItems[0].Index + 1;
 				playName = lv_MusicList.Items[lv_MusicList.SelectedIndices[0]].SubItems[1].Text;
 				string text = lv_MusicList.Items[lv_MusicList.SelectedIndices[0]].SubItems[2].Text;
                 axPlayMp3.URL = text;
@@ -454,9 +454,7 @@ namespace MusicPlay
             // caption shows whichever playName is current at that moment.
             Invoke(new ThreadStart(delegate
 			{
-				// Form.ActiveForm is null when another application has focus, which would make
-				// this line throw.
-				Form.ActiveForm.Text = "音乐播放器 V01 【 " + playName + " 】";
+				Text = "音乐播放器 V01 【 " + playName + " 】";
 			}));
 			// Auto-advance: playIndex points at the next row to play, so after a row at index k
 			// ends, row k+1 starts; past the last row it wraps to 0. Reordering or deleting rows
@@ -493,7 +491,7 @@ namespace MusicPlay
 		{
 			if (lv_MusicList.SelectedIndices != null && lv_MusicList.SelectedIndices.Count > 0)
 			{
-				playIndex = lv_MusicList.SelectedItems[0].Index;
+				playIndex = lv_MusicList.SelectedItems[0].Index + 1;
 				playName = lv_MusicList.Items[lv_MusicList.SelectedIndices[0]].SubItems[1].Text;
 				string text = lv_MusicList.Items[lv_MusicList.SelectedIndices[0]].SubItems[2].Text;
                 axPlayMp3.URL = text;
