@@ -9,7 +9,6 @@ namespace WMPLib
 {
 	public enum WMPPlayState
 	{
-		wmppsUndefined = 0,
 		wmppsPlaying = 3,
 		wmppsMediaEnded = 8,
 		wmppsReady = 10
@@ -56,7 +55,7 @@ namespace AxWMPLib
 	public class AxWindowsMediaPlayer : Control, ISupportInitialize, IWMPControls
 	{
 		// How long a media plays before it ends.
-		public const int PlayMilliseconds = 3000;
+		private const int PlayMilliseconds = 3000;
 
 		private class Media : IWMPMedia
 		{
