@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Media;
 using System.Text;
 using System.Threading;
@@ -138,12 +139,15 @@ namespace MusicPlay
 						ListViewItem listViewItem = new ListViewItem((i + 1).ToString());
 						listViewItem.SubItems.Add(array2[0]);
 						listViewItem.SubItems.Add(array2[1]);
-						// On load the duplicate key is the whole link, while add and import use
-						// only the file-name tail, so the same track can end up keyed two ways in
-						// musicList.
-						if (!musicList.Contains(array2[1]))
+						// As on add and import, the duplicate key is the text after the last '/'.
+						string text3 = array2[1];
+						if (text3.Contains("http"))
 						{
-							musicList.Add(array2[1]);
+							text3 = text3.Substring(text3.LastIndexOf("/")).Replace("/", string.Empty);
+						}
+						if (!musicList.Contains(text3))
+						{
+							musicList.Add(text3);
 							// Each accepted line replaces the player's playlist with a new one
 							// holding just that track and starts it, so after loading only the
 							// last unique line is queued and playName names it.
@@ -267,16 +271,21 @@ namespace MusicPlay
 			ListView.ListViewItemCollection items = lv_MusicList.Items;
 			ListView.SelectedListViewItemCollection selectedItems = lv_MusicList.SelectedItems;
 			int index;
-			foreach (ListViewItem item in items)
+			// Loops over a copy of the rows, so each selected row can be removed together with its
+			// duplicate key, and the track can be added again.
+			foreach (ListViewItem item in new System.Collections.ArrayList(items))
 			{
 				if (selectedItems.Contains(item))
 				{
-					// The row removed is the focused one, not the looped item, and removing while
-					// enumerating the collection can throw; musicList is not updated, so a deleted
-					// track still counts as a duplicate.
-					index = items.IndexOf(lv_MusicList.FocusedItem);
+					index = items.IndexOf(item);
 					if (selectedItems.Count != 0)
 					{
+						string text = item.SubItems[2].Text;
+						if (text.Contains("http"))
+						{
+							text = text.Substring(text.LastIndexOf("/")).Replace("/", string.Empty);
+						}
+						musicList.Remove(text);
 						items.RemoveAt(index);
 						groupBox1.Text = "播放列表(" + lv_MusicList.Items.Count + ")";
 					}
@@ -309,15 +318,14 @@ namespace MusicPlay
 			if (lv_MusicList.SelectedItems.Count > 0 && lv_MusicList.SelectedItems[lv_MusicList.SelectedItems.Count - 1].Index < lv_MusicList.Items.Count - 1)
 			{
 				lv_MusicList.BeginUpdate();
-				int count = lv_MusicList.SelectedItems.Count;
-				foreach (ListViewItem selectedItem in lv_MusicList.SelectedItems)
+				// The selected rows move from the bottom one up, each one place lower, so none
+				// passes another.
+				foreach (ListViewItem selectedItem in lv_MusicList.SelectedItems.Cast<ListViewItem>().Reverse())
 				{
 					ListViewItem listViewItem = selectedItem;
 					int index = selectedItem.Index;
 					lv_MusicList.Items.RemoveAt(index);
-					// Each selected row is reinserted count places lower, so moving one row goes
-					// down by one; with several rows they jump by the selection size.
-					lv_MusicList.Items.Insert(index + count, listViewItem);
+					lv_MusicList.Items.Insert(index + 1, listViewItem);
 				}
 				lv_MusicList.EndUpdate();
 			}
@@ -368,9 +376,8 @@ namespace MusicPlay
 					{
 						string text = array[i];
 						string[] array2 = text.Split('◆');
-						// Numbers restart at 1 for each imported file, so they can clash with rows
-						// already in the list.
-						ListViewItem listViewItem = new ListViewItem((i + 1).ToString());
+						// Numbers go on from the rows already in the list.
+						ListViewItem listViewItem = new ListViewItem((lv_MusicList.Items.Count + 1).ToString());
 						listViewItem.SubItems.Add(array2[0]);
 						listViewItem.SubItems.Add(array2[1]);
 						string text2 = array2[1];

@@ -278,13 +278,20 @@ namespace MusicPlay.Tests
 		}
 
 		[Fact]
-		public void DeleteRemovesTheSelectedRow()
+		public void DeleteRemovesTheSelectedRowsAndTheTrackCanBeAddedAgain()
 		{
 			Playlist("晴天", "稻香", "小情歌");
-			Select(main.lv_MusicList, 1);
+			Search(song);
+			Select(main.lv_MusicDown, 0);
+			Click(main.lv_MusicDown, "添加音乐");
+			Select(main.lv_MusicList, 0);
+			Select(main.lv_MusicList, 3);
 			Click(main.lv_MusicList, "删除歌曲");
-			Assert.Equal(new[] { "晴天", "小情歌" }, Names(main));
+			Assert.Equal(new[] { "稻香", "小情歌" }, Names(main));
 			Assert.Equal("播放列表(2)", main.groupBox1.Text);
+			Click(main.lv_MusicDown, "添加音乐");
+			Assert.Equal(new[] { "稻香", "小情歌", song }, Names(main));
+			Assert.Empty(messages);
 		}
 
 		[Fact]
@@ -359,8 +366,10 @@ namespace MusicPlay.Tests
 			Select(main.lv_MusicList, 0);
 			Click(main.lv_MusicList, "播放歌曲");
 			Until(() => next.Count == 2);
-			Assert.Equal(new[] { Link("稻香"), Link("晴天") }, next);
 			PlaysNow(main, "晴天", Link("晴天"));
+			typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main.lv_MusicList, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0) });
+			Until(() => next.Count == 3);
+			Assert.Equal(new[] { Link("稻香"), Link("晴天"), Link("稻香") }, next);
 		}
 
 		[Fact]
