@@ -78,7 +78,7 @@ namespace MusicPlay
 
 		private NotifyIcon notifyIcon_msg;
 
-		private ToolStripMenuItem tsm_musicListImport;
+		private ToolStripMenuItem tsm_musicListExport;
 
 		public GroupBox groupBox1;
 		public ListView lv_MusicDown;
@@ -339,7 +339,7 @@ namespace MusicPlay
 			groupBox1.Text = "播放列表(0)";
 		}
 
-		private void tsm_musicListImport_Click(object sender, EventArgs e)
+		private void tsm_musicListExport_Click(object sender, EventArgs e)
 		{
 			if (lv_MusicList.Items.Count > 0)
 			{
