@@ -117,44 +117,44 @@ namespace MusicPlay
 
 		private void Main_Load(object sender, EventArgs e)
 		{
-			string text = "";
+			string listFile = "";
 			if (System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "\\List.music"))
 			{
-				text = AppDomain.CurrentDomain.BaseDirectory + "\\List.music";
+				listFile = AppDomain.CurrentDomain.BaseDirectory + "\\List.music";
 			}
-			if (text != null && text != "")
+			if (listFile != null && listFile != "")
 			{
                 // Encoding.Default is the system ANSI code page, matching how the list is written
                 // on save, so a file moved to a machine with another code page may misread names.
-                string[] items = System.IO.File.ReadAllLines(text, Encoding.Default);
+                string[] items = System.IO.File.ReadAllLines(listFile, Encoding.Default);
 				string[] array = items;
 				if (array.Length > 0)
 				{
 					for (int i = 0; i < array.Length; i++)
 					{
-						string text2 = array[i];
-						// Each line must be "name◆link"; a line without '◆' makes array2[1] throw
+						string line = array[i];
+						// Each line must be "name◆link"; a line without '◆' makes parts[1] throw
 						// and stops the load.
-						string[] array2 = text2.Split('◆');
+						string[] parts = line.Split('◆');
 						ListViewItem listViewItem = new ListViewItem((i + 1).ToString());
-						listViewItem.SubItems.Add(array2[0]);
-						listViewItem.SubItems.Add(array2[1]);
+						listViewItem.SubItems.Add(parts[0]);
+						listViewItem.SubItems.Add(parts[1]);
 						// As on add and import, the duplicate key is the text after the last '/'.
-						string text3 = array2[1];
-						if (text3.Contains("http"))
+						string key = parts[1];
+						if (key.Contains("http"))
 						{
-							text3 = text3.Substring(text3.LastIndexOf("/")).Replace("/", string.Empty);
+							key = key.Substring(key.LastIndexOf("/")).Replace("/", string.Empty);
 						}
-						if (!musicList.Contains(text3))
+						if (!musicList.Contains(key))
 						{
-							musicList.Add(text3);
+							musicList.Add(key);
 							// Each accepted line replaces the player's playlist with a new one
 							// holding just that track and starts it, so after loading only the
 							// last unique line is queued and playName names it.
 							axPlayMp3.currentPlaylist = axPlayMp3.newPlaylist("酷狗列表", "");
-							axPlayMp3.currentPlaylist.appendItem(axPlayMp3.newMedia(array2[1]));
+							axPlayMp3.currentPlaylist.appendItem(axPlayMp3.newMedia(parts[1]));
 							axPlayMp3.Ctlcontrols.play();
-							playName = array2[0];
+							playName = parts[0];
 							lv_MusicList.Items.Add(listViewItem);
 						}
 					}
@@ -197,21 +197,21 @@ namespace MusicPlay
 			if (lv_MusicDown.Items.Count > 0 && lv_MusicDown.SelectedIndices != null && lv_MusicDown.SelectedIndices.Count > 0)
 			{
 				// Column 3 of the search results holds the download link.
-				string text = lv_MusicDown.Items[lv_MusicDown.SelectedIndices[0]].SubItems[3].Text;
-				Clipboard.SetDataObject(text);
+				string url = lv_MusicDown.Items[lv_MusicDown.SelectedIndices[0]].SubItems[3].Text;
+				Clipboard.SetDataObject(url);
 				notifyIcon_msg.Visible = true;
-				string text2 = string.Format("地址已复制【{0}】", text);
-				notifyIcon_msg.ShowBalloonTip(1500, "提示", text2, ToolTipIcon.Info);
+				string message = string.Format("地址已复制【{0}】", url);
+				notifyIcon_msg.ShowBalloonTip(1500, "提示", message, ToolTipIcon.Info);
 			}
 		}
 
 		private void notifyIcon_msg_BalloonTipShown(object sender, EventArgs e)
 		{
 			// The sound plays only if the wav file sits beside the executable.
-			string text = AppDomain.CurrentDomain.BaseDirectory + "\\TipShownMsg.wav";
-			if (System.IO.File.Exists(text))
+			string soundFile = AppDomain.CurrentDomain.BaseDirectory + "\\TipShownMsg.wav";
+			if (System.IO.File.Exists(soundFile))
 			{
-				SoundPlayer soundPlayer = new SoundPlayer(text);
+				SoundPlayer soundPlayer = new SoundPlayer(soundFile);
 				soundPlayer.Play();
 			}
 		}
@@ -237,24 +237,24 @@ namespace MusicPlay
 			{
 				if (lv_MusicDown.SelectedIndices != null && lv_MusicDown.SelectedIndices.Count > 0)
 				{
-					string text = (lv_MusicList.Items.Count + 1).ToString();
-					string text2 = lv_MusicDown.Items[lv_MusicDown.SelectedIndices[0]].SubItems[1].Text;
-					string text3 = lv_MusicDown.Items[lv_MusicDown.SelectedIndices[0]].SubItems[3].Text;
-					string text4 = text3;
-					if (text4.Contains("http"))
+					string number = (lv_MusicList.Items.Count + 1).ToString();
+					string name = lv_MusicDown.Items[lv_MusicDown.SelectedIndices[0]].SubItems[1].Text;
+					string url = lv_MusicDown.Items[lv_MusicDown.SelectedIndices[0]].SubItems[3].Text;
+					string key = url;
+					if (key.Contains("http"))
 					{
 						// The duplicate key is the text after the last '/', so two links ending in
 						// the same file name count as the same track even on different hosts.
-						text4 = text4.Substring(text4.LastIndexOf("/")).Replace("/", string.Empty);
+						key = key.Substring(key.LastIndexOf("/")).Replace("/", string.Empty);
 					}
-					if (!musicList.Contains(text4))
+					if (!musicList.Contains(key))
 					{
-						musicList.Add(text4);
+						musicList.Add(key);
 						lv_MusicList.Items.Add(new ListViewItem(new string[3]
 						{
-							text,
-							text2,
-							text3
+							number,
+							name,
+							url
 						}));
 					}
 					else
@@ -280,12 +280,12 @@ namespace MusicPlay
 					index = items.IndexOf(item);
 					if (selectedItems.Count != 0)
 					{
-						string text = item.SubItems[2].Text;
-						if (text.Contains("http"))
+						string key = item.SubItems[2].Text;
+						if (key.Contains("http"))
 						{
-							text = text.Substring(text.LastIndexOf("/")).Replace("/", string.Empty);
+							key = key.Substring(key.LastIndexOf("/")).Replace("/", string.Empty);
 						}
-						musicList.Remove(text);
+						musicList.Remove(key);
 						items.RemoveAt(index);
 						groupBox1.Text = "播放列表(" + lv_MusicList.Items.Count + ")";
 					}
@@ -351,9 +351,9 @@ namespace MusicPlay
 				}
 				for (int i = 0; i < lv_MusicList.Items.Count; i++)
 				{
-					string text = lv_MusicList.Items[i].SubItems[1].Text;
-					string text2 = lv_MusicList.Items[i].SubItems[2].Text;
-                    System.IO.File.AppendAllText(AppDomain.CurrentDomain.BaseDirectory + "\\List.music", text + "◆" + text2 + "\r\n", Encoding.Default);
+					string name = lv_MusicList.Items[i].SubItems[1].Text;
+					string url = lv_MusicList.Items[i].SubItems[2].Text;
+                    System.IO.File.AppendAllText(AppDomain.CurrentDomain.BaseDirectory + "\\List.music", name + "◆" + url + "\r\n", Encoding.Default);
 				}
 				MessageBox.Show("导出歌曲列表完毕!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
@@ -374,25 +374,25 @@ namespace MusicPlay
 				{
 					for (int i = 0; i < array.Length; i++)
 					{
-						string text = array[i];
-						string[] array2 = text.Split('◆');
+						string line = array[i];
+						string[] parts = line.Split('◆');
 						// Numbers go on from the rows already in the list.
 						ListViewItem listViewItem = new ListViewItem((lv_MusicList.Items.Count + 1).ToString());
-						listViewItem.SubItems.Add(array2[0]);
-						listViewItem.SubItems.Add(array2[1]);
-						string text2 = array2[1];
-						if (text2.Contains("http"))
+						listViewItem.SubItems.Add(parts[0]);
+						listViewItem.SubItems.Add(parts[1]);
+						string key = parts[1];
+						if (key.Contains("http"))
 						{
-							text2 = text2.Substring(text2.LastIndexOf("/")).Replace("/", string.Empty);
+							key = key.Substring(key.LastIndexOf("/")).Replace("/", string.Empty);
 						}
-						if (!musicList.Contains(text2))
+						if (!musicList.Contains(key))
 						{
-							musicList.Add(text2);
+							musicList.Add(key);
 							// Import queues each new track on a fresh player playlist but does not
 							// start playback.
 							axPlayMp3.currentPlaylist = axPlayMp3.newPlaylist("酷狗列表", "");
-							axPlayMp3.currentPlaylist.appendItem(axPlayMp3.newMedia(array2[1]));
-							playName = array2[0];
+							axPlayMp3.currentPlaylist.appendItem(axPlayMp3.newMedia(parts[1]));
+							playName = parts[0];
 							lv_MusicList.Items.Add(listViewItem);
 						}
 					}
@@ -415,8 +415,8 @@ namespace MusicPlay
 			{
 				(lv_MusicList.Items.Count + 1).ToString();
 				playName = lv_MusicDown.Items[lv_MusicDown.SelectedIndices[0]].SubItems[1].Text;
-				string text = lv_MusicDown.Items[lv_MusicDown.SelectedIndices[0]].SubItems[3].Text;
-				axPlayMp3.URL = text;
+				string url = lv_MusicDown.Items[lv_MusicDown.SelectedIndices[0]].SubItems[3].Text;
+				axPlayMp3.URL = url;
 				axPlayMp3.Ctlcontrols.play();
 			}
 		}
@@ -437,8 +437,8 @@ namespace MusicPlay
 				// into the playlist instead.
 				playIndex = lv_MusicDown.SelectedItems[0].Index;
 				playName = lv_MusicDown.Items[lv_MusicDown.SelectedIndices[0]].SubItems[1].Text;
-				string text = lv_MusicDown.Items[lv_MusicDown.SelectedIndices[0]].SubItems[3].Text;
-                axPlayMp3.URL = text;
+				string url = lv_MusicDown.Items[lv_MusicDown.SelectedIndices[0]].SubItems[3].Text;
+                axPlayMp3.URL = url;
                 axPlayMp3.Ctlcontrols.play();
 			}
 		}
@@ -449,8 +449,8 @@ namespace MusicPlay
 			{
 				playIndex = lv_MusicList.SelectedItems[0].Index + 1;
 				playName = lv_MusicList.Items[lv_MusicList.SelectedIndices[0]].SubItems[1].Text;
-				string text = lv_MusicList.Items[lv_MusicList.SelectedIndices[0]].SubItems[2].Text;
-                axPlayMp3.URL = text;
+				string url = lv_MusicList.Items[lv_MusicList.SelectedIndices[0]].SubItems[2].Text;
+                axPlayMp3.URL = url;
                 axPlayMp3.Ctlcontrols.play();
 			}
 		}
@@ -500,8 +500,8 @@ namespace MusicPlay
 			{
 				playIndex = lv_MusicList.SelectedItems[0].Index + 1;
 				playName = lv_MusicList.Items[lv_MusicList.SelectedIndices[0]].SubItems[1].Text;
-				string text = lv_MusicList.Items[lv_MusicList.SelectedIndices[0]].SubItems[2].Text;
-                axPlayMp3.URL = text;
+				string url = lv_MusicList.Items[lv_MusicList.SelectedIndices[0]].SubItems[2].Text;
+                axPlayMp3.URL = url;
                 axPlayMp3.Ctlcontrols.play();
 			}
 		}
@@ -526,9 +526,9 @@ namespace MusicPlay
 					}
 					for (int i = 0; i < lv_MusicList.Items.Count; i++)
 					{
-						string text = lv_MusicList.Items[i].SubItems[1].Text;
-						string text2 = lv_MusicList.Items[i].SubItems[2].Text;
-                        System.IO.File.AppendAllText(AppDomain.CurrentDomain.BaseDirectory + "\\List.music", text + "◆" + text2 + "\r\n", Encoding.Default);
+						string name = lv_MusicList.Items[i].SubItems[1].Text;
+						string url = lv_MusicList.Items[i].SubItems[2].Text;
+                        System.IO.File.AppendAllText(AppDomain.CurrentDomain.BaseDirectory + "\\List.music", name + "◆" + url + "\r\n", Encoding.Default);
 					}
 					MessageBox.Show("歌曲列表保存完毕!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				}

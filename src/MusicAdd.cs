@@ -25,10 +25,10 @@ namespace MusicPlay
 			if (text_name.Text != "" && text_address.Text != "")
 			{
 				Main main = (Main)Owner;
-				string text = (main.lv_MusicList.Items.Count + 1).ToString();
+				string number = (main.lv_MusicList.Items.Count + 1).ToString();
 				main.lv_MusicList.Items.Add(new ListViewItem(new string[3]
 				{
-					text,
+					number,
 					text_name.Text,
 					text_address.Text
 				}));
