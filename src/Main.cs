@@ -127,12 +127,11 @@ namespace MusicPlay
                 // Encoding.Default is the system ANSI code page, matching how the list is written
                 // on save, so a file moved to a machine with another code page may misread names.
                 string[] items = System.IO.File.ReadAllLines(listFile, Encoding.Default);
-				string[] array = items;
-				if (array.Length > 0)
+				if (items.Length > 0)
 				{
-					for (int i = 0; i < array.Length; i++)
+					for (int i = 0; i < items.Length; i++)
 					{
-						string line = array[i];
+						string line = items[i];
 						// Each line must be "name◆link"; a line without '◆' makes parts[1] throw
 						// and stops the load.
 						string[] parts = line.Split('◆');
@@ -211,8 +210,7 @@ namespace MusicPlay
 			string soundFile = AppDomain.CurrentDomain.BaseDirectory + "\\TipShownMsg.wav";
 			if (System.IO.File.Exists(soundFile))
 			{
-				SoundPlayer soundPlayer = new SoundPlayer(soundFile);
-				soundPlayer.Play();
+				new SoundPlayer(soundFile).Play();
 			}
 		}
 
@@ -270,14 +268,13 @@ namespace MusicPlay
 		{
 			ListView.ListViewItemCollection items = lv_MusicList.Items;
 			ListView.SelectedListViewItemCollection selectedItems = lv_MusicList.SelectedItems;
-			int index;
 			// Loops over a copy of the rows, so each selected row can be removed together with its
 			// duplicate key, and the track can be added again.
 			foreach (ListViewItem item in new System.Collections.ArrayList(items))
 			{
 				if (selectedItems.Contains(item))
 				{
-					index = items.IndexOf(item);
+					int index = items.IndexOf(item);
 					if (selectedItems.Count != 0)
 					{
 						string key = item.SubItems[2].Text;
@@ -302,10 +299,9 @@ namespace MusicPlay
 				lv_MusicList.BeginUpdate();
 				foreach (ListViewItem selectedItem in lv_MusicList.SelectedItems)
 				{
-					ListViewItem listViewItem = selectedItem;
 					int index = selectedItem.Index;
 					lv_MusicList.Items.RemoveAt(index);
-					lv_MusicList.Items.Insert(index - 1, listViewItem);
+					lv_MusicList.Items.Insert(index - 1, selectedItem);
 				}
 				lv_MusicList.EndUpdate();
 			}
@@ -322,10 +318,9 @@ namespace MusicPlay
 				// passes another.
 				foreach (ListViewItem selectedItem in lv_MusicList.SelectedItems.Cast<ListViewItem>().Reverse())
 				{
-					ListViewItem listViewItem = selectedItem;
 					int index = selectedItem.Index;
 					lv_MusicList.Items.RemoveAt(index);
-					lv_MusicList.Items.Insert(index + 1, listViewItem);
+					lv_MusicList.Items.Insert(index + 1, selectedItem);
 				}
 				lv_MusicList.EndUpdate();
 			}
@@ -369,12 +364,11 @@ namespace MusicPlay
 			if (fileName != null && fileName != "")
 			{
                 string[] items = System.IO.File.ReadAllLines(fileName, Encoding.Default);
-				string[] array = items;
-				if (array.Length > 0)
+				if (items.Length > 0)
 				{
-					for (int i = 0; i < array.Length; i++)
+					for (int i = 0; i < items.Length; i++)
 					{
-						string line = array[i];
+						string line = items[i];
 						string[] parts = line.Split('◆');
 						// Numbers go on from the rows already in the list.
 						ListViewItem listViewItem = new ListViewItem((lv_MusicList.Items.Count + 1).ToString());
@@ -413,7 +407,6 @@ namespace MusicPlay
 		{
 			if (lv_MusicDown.SelectedIndices != null && lv_MusicDown.SelectedIndices.Count > 0)
 			{
-				(lv_MusicList.Items.Count + 1).ToString();
 				playName = lv_MusicDown.Items[lv_MusicDown.SelectedIndices[0]].SubItems[1].Text;
 				string url = lv_MusicDown.Items[lv_MusicDown.SelectedIndices[0]].SubItems[3].Text;
 				axPlayMp3.URL = url;
@@ -512,11 +505,9 @@ namespace MusicPlay
 
 		private void Main_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			MessageBoxButtons buttons = MessageBoxButtons.OKCancel;
 			// This runs after the form has closed, so Cancel cannot keep the window open; it only
 			// skips saving.
-			DialogResult dialogResult = MessageBox.Show("窗口关闭后，播放列表将会消失！是否现在保存", "退出提醒", buttons);
-			if (dialogResult == DialogResult.OK)
+			if (MessageBox.Show("窗口关闭后，播放列表将会消失！是否现在保存", "退出提醒", MessageBoxButtons.OKCancel) == DialogResult.OK)
 			{
 				if (lv_MusicList.Items.Count > 0)
 				{
